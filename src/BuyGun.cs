@@ -30,8 +30,6 @@ public class BuyGun : MonoBehaviour {
 		
 		// GetInt returns 0 for a missing key, so a gun never bought reads as not purchased.
 		isPurchased = (PlayerPrefs.GetInt(gunName)>0) ? true : false;
-		// Gold is read once here, so a purchase elsewhere after Start is not seen by this gun.
-		goldAmount = PlayerPrefs.GetInt("Currency");
 		GUI.depth=2;
 		GunNameStyle.fontSize = Screen.width/45;
 		GunBGStyle.fontSize = GunNameStyle.fontSize;
@@ -63,6 +61,7 @@ public class BuyGun : MonoBehaviour {
 		audio.clip = GunClicked;
 		audio.Play();
 		if (isPurchased == false) {
+			goldAmount = PlayerPrefs.GetInt("Currency");
 			// Spending exactly all gold is allowed and leaves a balance of zero.
 			if (goldAmount >= gunCost) {
 				PlayerPrefs.SetInt(gunName, 1);

@@ -30,6 +30,7 @@ public class EnemyCounter : MonoBehaviour {
 		// NextLevel is this scene's build index plus one; on the last scene it points past the end
 		// of the build list.
 		PlayerPrefs.SetInt("NextLevel", nextLevel);
+		PlayerPrefs.SetString("CurrentLevel", Application.loadedLevelName);
 		PlayerPrefs.Save();
 		GameStyle.fontSize = Screen.width/45;
 		myTransform = transform;

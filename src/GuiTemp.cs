@@ -76,6 +76,17 @@ public class GuiTemp : MonoBehaviour {
 		}
 		isLoading = false;
 		LevelLoader = GameObject.Find("LoadingObject");
+		if (Credits) {
+			if (Vungle.isAdvertAvailable()) {
+				Vungle.displayAdvert(true);
+			} else if (HZVideoAd.isAvailable("default")) {
+				HZVideoAd.show("default");
+				HZVideoAd.fetch("default");
+			} else {
+				HZInterstitialAd.show("default");
+				HZVideoAd.fetch("default");
+			}
+		}
 	}
 	
 	void Awake() {
@@ -194,17 +205,6 @@ public class GuiTemp : MonoBehaviour {
 			GUI.Label (new Rect (pos_x*0.5f, pos_y*3.25f, pos_x*3.5f, pos_y*1.3f),"Project Manager     -   " + ProjectLeader, SliderStyle);
 			GUI.Label (new Rect (pos_x*0.5f, pos_y*3.75f, pos_x*3.5f, pos_y*1.3f),"Designer     -   " + Designer, SliderStyle);
 			GUI.Label (new Rect (pos_x*0.5f, pos_y*4.25f, pos_x*3.5f, pos_y*1.3f),"Programmer    -   " + Programmer, SliderStyle);
-			// Runs every OnGUI call while Credits is set, so an ad is requested on every GUI
-			// event, not once.
-			if (Vungle.isAdvertAvailable()) {
-				Vungle.displayAdvert(true);
-			} else if (HZVideoAd.isAvailable("default")) {
-				HZVideoAd.show("default");
-				HZVideoAd.fetch("default");
-			} else {
-				HZInterstitialAd.show("default");
-				HZVideoAd.fetch("default");
-			}
 		}
 		
 		if (Settings) {
