@@ -29,19 +29,22 @@ namespace UnityEngine {
 
 		public static void Frame () {
 			time += frameTime;
-			foreach (MonoBehaviour script in Scripts().Where(s => !s.started)) {
+			// Objects change only at the end of the frame, so one list serves the whole frame.
+			List<MonoBehaviour> scripts = Scripts();
+			foreach (MonoBehaviour script in scripts.Where(s => !s.started)) {
 				script.started = true;
 				Call(script, "Start", null);
 			}
-			foreach (MonoBehaviour script in Scripts()) {
+			foreach (MonoBehaviour script in scripts) {
 				Call(script, "Update", null);
 			}
+			// Half a frame's slack absorbs the rounding of the float clock.
 			foreach (var waiting in routines.Where(r => r.at <= time + frameTime / 2).ToList()) {
 				routines.Remove(waiting);
 				Step(waiting.script, waiting.routine);
 			}
 			drawn.Clear();
-			foreach (MonoBehaviour script in Scripts()) {
+			foreach (MonoBehaviour script in scripts) {
 				Call(script, "OnGUI", null);
 			}
 			key = null;

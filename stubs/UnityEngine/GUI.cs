@@ -87,7 +87,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum DeviceType { Unknown, Handheld, Console, Desktop }
+	public enum DeviceType { Handheld, Desktop }
 
 	public static class SystemInfo {
 		public static DeviceType deviceType = DeviceType.Desktop;
