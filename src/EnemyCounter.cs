@@ -14,6 +14,7 @@ public class EnemyCounter : MonoBehaviour {
 
 	private Transform myTransform;
 	private bool offerHealth;
+	private bool lowHealth;
 
 	private int numberOfDeaths;
 	private FPSPlayer FPSPlayerComponent;
@@ -39,18 +40,20 @@ public class EnemyCounter : MonoBehaviour {
 
 	void Update() {
 		FPSPlayerComponent = playerObj.GetComponent<FPSPlayer>();
-		// Below 25 hit points; the death counter rises once on entering this state, not every
-		// frame.
+		// Below 25 hit points; the death counter rises and the prompt opens once on entering this
+		// state, not every frame, so an answer closes it until hit points recover.
 		if (FPSPlayerComponent.hitPoints < 25f) {
-			if (offerHealth == false) {
+			if (lowHealth == false) {
 				numberOfDeaths = PlayerPrefs.GetInt("Deaths");
 				numberOfDeaths = numberOfDeaths + 1;
 				PlayerPrefs.SetInt("Deaths", numberOfDeaths);
 				PlayerPrefs.Save();
+				offerHealth = true;
 			}
-			offerHealth = true;
+			lowHealth = true;
 			} else {
 			// Recovering above 25 hides the prompt even if the player never answered.
+			lowHealth = false;
 			offerHealth = false;}
 
 

@@ -70,8 +70,8 @@ public class LaunchController : MonoBehaviour {
 		HZIncentivizedAd.fetch("default");
 		HZVideoAd.fetch("default");
 
-		// AdFrequency of 0 throws a divide-by-zero here; with 3, launches 3, 6, 9 show an ad.
-		if (appOpens % AdFrequency == 0 ) {
+		// With 3, launches 3, 6, 9 show an ad; an AdFrequency of 0 shows none.
+		if (AdFrequency > 0 && appOpens % AdFrequency == 0 ) {
 			if (HZVideoAd.isAvailable("default")) {
 				HZVideoAd.show("default");
 				HZVideoAd.fetch("default");

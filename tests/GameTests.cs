@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
@@ -45,6 +46,14 @@ public class GameTests {
 		Assert.Equal("1", Pref("MobileDevice"));
 		Run("", "pro");
 		Assert.Equal("1", Pref("UnityPro"));
+		// An AdFrequency of 0 plays no launch ad.
+		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		Engine.AddScene("Launch", () => new GameObject("LaunchController").AddComponent<LaunchController>());
+		Application.LoadLevel("Launch");
+		Engine.Frame();
+		Assert.Equal("scene Launch\n", log.ToString());
 	}
 
 	[Fact]
@@ -127,7 +136,9 @@ public class GameTests {
 		Assert.Contains("label You're About to Die\nlabel Want to earn Health by viewing an Ad?\nbutton Yes\nbutton No\n", output);
 		Assert.EndsWith("ad Heyzap incentivized default\nlabel Enemies x 3\n", output);
 		Assert.Equal("1", Pref("Deaths"));
-		Assert.EndsWith("ad Vungle incentivized death", Events(Run("load Level1\nsend Player ApplyDamage 80\nclick No\n")));
+		// No closes the offer until hit points recover.
+		Assert.EndsWith("ad Vungle incentivized death\nlabel Enemies x 3\n", Run("load Level1\nsend Player ApplyDamage 80\nclick No\n"));
+		Assert.Equal("2", Pref("Deaths"));
 	}
 
 	[Fact]
