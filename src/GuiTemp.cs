@@ -67,8 +67,7 @@ public class GuiTemp : MonoBehaviour {
 		SliderStyle.fontSize = width_x/SliderSize;
 		GoldStyle.fontSize = width_x/GoldSize;
 		sensitivitySlider = PlayerPrefs.GetFloat("Sensitivity");
-		int result = System.Convert.ToInt32(UnityPro);
-		PlayerPrefs.SetInt("Pro", result);
+		PlayerPrefs.SetInt("Pro", System.Convert.ToInt32(UnityPro));
 		// A saved sensitivity of 0 counts as unset and is replaced by 3 in PlayerPrefs, though the
 		// field itself stays 0.
 		if (sensitivitySlider == 0) {

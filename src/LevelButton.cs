@@ -46,7 +46,6 @@ public class LevelButton : MonoBehaviour {
 		
 		LevelStyle.fontSize = Screen.width/10;
 		LevelStyle.font = (Font) Resources.Load("Minecrafter");
-		LevelStyle.font = (Font) Resources.Load("Minecrafter");
 		LevelStyle.normal.textColor = Color.white;
 		
 	}
