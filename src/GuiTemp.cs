@@ -185,7 +185,7 @@ public class GuiTemp : MonoBehaviour {
 			if (GUI.Button (new Rect (width_x-marg_x-pos_x-pos_x*3f, height_y - marg_y-pos_x*1.9f, pos_x*3f, pos_x),  imgs[14]))
 			{
 				// Waits for part of the click sound before loading the Store scene.
-				StartCoroutine(MyDelay("Store", ButtonClicked));
+				StartCoroutine(LoadAfterSound("Store", ButtonClicked));
 			}
 		}
 		
@@ -243,8 +243,8 @@ public class GuiTemp : MonoBehaviour {
 		}
 	}
 
-	IEnumerator MyDelay (string levelName, AudioClip audioVar){
-		audio.clip = audioVar;
+	IEnumerator LoadAfterSound (string levelName, AudioClip sound){
+		audio.clip = sound;
 		audio.Play();
 		// 0.8 of the clip length, e.g. 0.4 s for a 0.5 s click, so the scene changes just before
 		// the sound ends.
